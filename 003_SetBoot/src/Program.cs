@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace SetBoot
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+       [STAThread]
+	   static void Main( string[] args )
+		{
+			// Failures are swallowed here; the exit code never signals an error.
+			try
+			{
+				// Any argument at all, whatever its value, registers the startup entry; only an
+				// empty argument list removes it.
+				if( args.Length > 0)
+				{
+					SetSelfStarting();
+				}
+                else
+                {
+                    CancelSelfStarting();
+                }
+			}
+			catch(Exception ex)
+			{                
+			}
+		}
+
+		public static bool SetSelfStarting()
+		{
+			try
+			{
+				string fileldir = Application.StartupPath + "\\StartupItems.exe -s";
+				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
+				RegistryKey run = local.OpenSubKey("SOFTWARE");
+				RegistryKey microsoft = run.OpenSubKey("Microsoft");
+				RegistryKey windows = microsoft.OpenSubKey("Windows");
+				RegistryKey currentV = windows.OpenSubKey("CurrentVersion");
+				// Only the final Run key is opened writable, as SetValue and DeleteValue need;
+				// writing under LocalMachine usually needs administrator rights.
+				RegistryKey runs = currentV.OpenSubKey("Run",true);
+				runs.SetValue("MusicFM",fileldir);
+				return true;
+			}
+			catch(Exception ex)
+			{
+				Console.WriteLine(ex.ToString());
+				return false;
+			}
+		}
+
+		public static bool CancelSelfStarting()
+		{
+			try
+			{
+				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
+				RegistryKey run = local.OpenSubKey("Software");
+				RegistryKey microsoft = run.OpenSubKey("Microsoft");
+				RegistryKey windows = microsoft.OpenSubKey("Windows");
+				RegistryKey currentV = windows.OpenSubKey("CurrentVersion");
+				RegistryKey runs = currentV.OpenSubKey("Run",true);
+				// Throws if the value is absent, so cancelling twice lands in the catch and
+				// returns false.
+				runs.DeleteValue("MusicFM");
+				return true;
+			}
+			catch(Exception ex)
+			{
+				Console.WriteLine(ex.ToString());
+				return false;
+			}
+		}
+    }
+}
