@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using System.Media;
 using System.Threading;
 using System.IO;
-using MusicFM.Pays;
-using MusicFM.Pays.wxpay;
 using System.Web;
 using System.Management;
 using System.Net;
