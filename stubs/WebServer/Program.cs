@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Net;
+using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -105,11 +106,6 @@ namespace StandInServer
                     ThreadPool.QueueUserWorkItem(_ => Answer(context));
                 }
             }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            listener.Close();
         }
 
         void Answer(HttpListenerContext context)
@@ -285,14 +281,9 @@ namespace StandInServer
             foreach (Song s in songs)
             {
                 xml.AppendFormat("<track><title>{0}</title><artist>{1}</artist><album_name>{2}</album_name><location>{3}</location><pic>{4}</pic></track>",
-                    SecurityElementEscape(s.Title), SecurityElementEscape(s.Artist), SecurityElementEscape(s.Album), XiamiLocation(Media("www.xiami.com", s), s.Id % 8 + 2), Cover("www.xiami.com", s));
+                    SecurityElement.Escape(s.Title), SecurityElement.Escape(s.Artist), SecurityElement.Escape(s.Album), XiamiLocation(Media("www.xiami.com", s), s.Id % 8 + 2), Cover("www.xiami.com", s));
             }
             return xml.Append("</trackList></playList>").ToString();
-        }
-
-        static string SecurityElementEscape(string text)
-        {
-            return System.Security.SecurityElement.Escape(text);
         }
 
         /// <summary>

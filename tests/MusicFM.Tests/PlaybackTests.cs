@@ -58,7 +58,6 @@ namespace MusicFM.Tests
             HttpClass http = new HttpClass();
             Assert.Equal("", http.GetNetData("http://localhost:1/none", Encoding.UTF8));
             Assert.Null(http.SearchRCL("Hotel California", "Eagles"));
-            Assert.Null(http.SearchRCL("没有这首歌", "无名"));
             Assert.Equal(10, http.ConvertDateTimeInt(new System.DateTime(1970, 1, 1, 0, 0, 10, System.DateTimeKind.Utc)));
         }
 

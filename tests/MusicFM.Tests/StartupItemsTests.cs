@@ -71,7 +71,6 @@ namespace MusicFM.Tests
         {
             Run(dir, "StartupItems.exe", "");
             File.Delete(Local("Menuconfig.dat"));
-            File.Delete(AppData("Programconfig.dat.old"));
             DateTime downloaded = File.GetLastWriteTimeUtc(AppData("Programconfig.dat"));
             Thread.Sleep(1100);
             Run(dir, "StartupItems.exe", "");
