@@ -565,7 +565,7 @@ namespace MusicFM
             // PlayForm
             // 
             this.AutoScaleDimensions = new SizeF(6F, 12F);
-            this.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.White;
             this.ClientSize = new Size(270, 380);
             this.Controls.Add(this.topControlNew1);

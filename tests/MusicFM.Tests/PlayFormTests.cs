@@ -51,6 +51,19 @@ namespace MusicFM.Tests
         }
 
         [Fact]
+        public void WindowKeepsItsDesignedLayout()
+        {
+            using (PlayForm form = Forms.Open())
+            {
+                Control close = Forms.Field<Control>(form.topControlNew1, "BtnClose");
+                Control collection = Forms.Field<Control>(form.channelControl1, "Collection");
+                Assert.True(form.topControlNew1.ClientRectangle.Contains(form.topControlNew1.RectangleToClient(close.RectangleToScreen(close.ClientRectangle))));
+                Assert.True(form.channelControl1.ClientRectangle.Contains(form.channelControl1.RectangleToClient(collection.RectangleToScreen(collection.ClientRectangle))));
+                Assert.Equal(form.topControlNew1.Width, form.Width);
+            }
+        }
+
+        [Fact]
         public void BackClosesTheListAndForwardOpensIt()
         {
             using (PlayForm form = Forms.Open())

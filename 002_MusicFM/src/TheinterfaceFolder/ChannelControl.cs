@@ -744,7 +744,7 @@ private string _SelectButtonName;
             // ChannelControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.listViewControl1);
             this.Controls.Add(this.listPanel);
