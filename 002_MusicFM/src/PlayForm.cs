@@ -46,11 +46,12 @@ namespace MusicFM
         }
 
         /// <summary>
-        /// "-s" is the start at boot (SetBoot through StartupItems): the window starts minimized.
+        /// "-s" is the start at boot (SetBoot through StartupItems, which joins its arguments with
+        /// commas): the window starts minimized.
         /// </summary>
         public PlayForm(string[] args) : this()
         {
-            if (Array.IndexOf(args, "-s") >= 0)
+            if (Array.IndexOf(string.Join(",", args).Split(','), "-s") >= 0)
             {
                 this.WindowState = FormWindowState.Minimized;
             }
@@ -221,7 +222,8 @@ namespace MusicFM
         }
 
         /// <summary>
-        /// 下一首: the provider's next song, skipping disliked ones, or the next favourite.
+        /// 下一首: the provider's next song, skipping disliked ones, or the next favourite. A song
+        /// handed back again after it was skipped means the provider has nothing else.
         /// </summary>
         internal void PlayNext()
         {
@@ -239,6 +241,7 @@ namespace MusicFM
             {
                 return;
             }
+            List<string> skipped = new List<string>();
             while (true)
             {
                 bauduzClass song = null;
@@ -249,7 +252,7 @@ namespace MusicFM
                 catch (Exception)
                 {
                 }
-                if (song == null || string.IsNullOrEmpty(song.URL) || song.Song == null)
+                if (song == null || string.IsNullOrEmpty(song.URL) || song.Song == null || skipped.Contains(song.URL))
                 {
                     lblTitle.Text = "无法获取歌曲,请换个频道";
                     lblArtist.Text = lblAlbum.Text = lblSource.Text = "";
@@ -260,6 +263,7 @@ namespace MusicFM
                     Play(song);
                     return;
                 }
+                skipped.Add(song.URL);
             }
         }
 

@@ -83,7 +83,7 @@ namespace MusicFM.Tests
         [Fact]
         public void BootStartIsMinimizedAndCopyDataShowsIt()
         {
-            using (PlayForm boot = new PlayForm(new[] { "-s" }))
+            using (PlayForm boot = new PlayForm(new[] { "-s,x" }))
             {
                 Assert.Equal(FormWindowState.Minimized, boot.WindowState);
             }

@@ -104,6 +104,19 @@ namespace MusicFM.Tests
         }
 
         [Fact]
+        public void DislikingAStationThatRepeatsLeavesAMessage()
+        {
+            Forms.PlayList("", "");
+            using (PlayForm form = Forms.Open())
+            {
+                Forms.Choose(form, "fenghuang", "凤凰电台", "http://mp3.9ku.com/live/1.mp3,http://img.9ku.com/live/1.png");
+                Assert.Equal("频道", form.lblTitle.Text);
+                Forms.Click(form.btnDislike);
+                Assert.Equal("无法获取歌曲,请换个频道", form.lblTitle.Text);
+            }
+        }
+
+        [Fact]
         public void ProviderWithoutAddressLeavesAMessage()
         {
             using (PlayForm form = Forms.Open())
