@@ -281,7 +281,7 @@ namespace StandInServer
             foreach (Song s in songs)
             {
                 xml.AppendFormat("<track><title>{0}</title><artist>{1}</artist><album_name>{2}</album_name><location>{3}</location><pic>{4}</pic></track>",
-                    SecurityElement.Escape(s.Title), SecurityElement.Escape(s.Artist), SecurityElement.Escape(s.Album), XiamiLocation(Media("www.xiami.com", s), s.Id % 8 + 2), Cover("www.xiami.com", s));
+                    SecurityElement.Escape(s.Title), SecurityElement.Escape(s.Artist), SecurityElement.Escape(s.Album), XiamiLocation(Media("file.xiami.com", s), s.Id % 8 + 2), Cover("file.xiami.com", s));
             }
             return xml.Append("</trackList></playList>").ToString();
         }

@@ -104,6 +104,24 @@ namespace MusicFM.Tests
         }
 
         [Fact]
+        public void XiamiChannelPlaysAndTheNextSongFollows()
+        {
+            Forms.PlayList("", "");
+            using (PlayForm form = Forms.Open())
+            {
+                int playing = 0;
+                form.player.PlayStateChange += (s, e) => { if (e.newState == 3) playing++; };
+                System.DateTime start = System.DateTime.Now;
+                Forms.Choose(form, "xiami", "虾米电台", "http://www.xiami.com/radio/xml/type/8/id/1?v=");
+                Assert.True((System.DateTime.Now - start).TotalSeconds < 5);
+                Assert.Equal("后来", form.lblTitle.Text);
+                Assert.True(Services.Pump(() => playing == 1, 3000));
+                Assert.True(Services.Pump(() => playing == 2, 15000));
+                Assert.Equal("Yesterday", form.lblTitle.Text);
+            }
+        }
+
+        [Fact]
         public void DislikingAStationThatRepeatsLeavesAMessage()
         {
             Forms.PlayList("", "");

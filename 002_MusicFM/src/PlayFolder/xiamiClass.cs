@@ -27,9 +27,11 @@ namespace MusicFM.PlayFolder
         void Getlsit()
         {
             i = 0;
-            XmlReader reader = XmlReader.Create(uID + _HttpClass.ConvertDateTimeInt(DateTime.Now));
             XmlDocument xml = new XmlDocument();
-            xml.Load(reader);
+            using (XmlReader reader = XmlReader.Create(uID + _HttpClass.ConvertDateTimeInt(DateTime.Now)))
+            {
+                xml.Load(reader);
+            }
             XmlNode nodes = xml.SelectSingleNode("/playList/trackList");
             foreach (XmlElement node in nodes)
             {
