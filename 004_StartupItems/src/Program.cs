@@ -99,11 +99,13 @@ namespace StartupItems
                         if (File.Exists(Path2))
                         {
                             BindingList<Programconfig> bindinglist = (BindingList<Programconfig>)_Deserializeclass.PathDeserialize(Path2);
+                            bool written = true;
                             foreach (Programconfig item in bindinglist)
                             {
                                 try
                                 {
-                                    using (Stream stream = new FileStream(item.Text, FileMode.Create, FileAccess.Write, FileShare.None))
+                                    //只写进程序目录,不随当前目录或文件名里的路径走
+                                    using (Stream stream = new FileStream(Application.StartupPath + "\\" + System.IO.Path.GetFileName(item.Text), FileMode.Create, FileAccess.Write, FileShare.None))
                                     {
                                         using (BinaryWriter binarywriter = new BinaryWriter(stream))
                                         {
@@ -113,9 +115,11 @@ namespace StartupItems
                                 }
                                 catch (Exception ex)
                                 {
+                                    written = false;
                                 }
                             }
-                            startitems.IsUpdates = false;
+                            //有文件没写成(被占用或无权限)就留到下次启动再试
+                            startitems.IsUpdates = !written;
                             _Serializerclass.PathSerialize(startitems, Application.StartupPath + "\\Config.dat");
                         }
                         else
@@ -146,7 +150,7 @@ namespace StartupItems
                 }
                 if (istrue)
                 {
-                    NewCreate(menuconfig, "", "http://musicfm-update.example/UpMusicFM/Menuconfig.dat");
+                    NewCreate(menuconfig, System.Windows.Forms.Application.StartupPath + "\\", "http://musicfm-update.example/UpMusicFM/Menuconfig.dat");
                     _Serializerclass.PathSerialize(menuconfig, Application.StartupPath + "\\MenumdConfig.dat");
                 }
             }
@@ -159,18 +163,20 @@ namespace StartupItems
             HttpWebRequest MyWebRequet = (HttpWebRequest)WebRequest.Create(url);
             MyWebRequet.Timeout = 10000;
             MyWebRequet.Proxy = null;
-            HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse();
-            Stream Myswm = MyWebResponse.GetResponseStream();
-            byte[] thebyte = new byte[128];
-            int ia = 0;
-            using (Stream Myxczs = File.Open(nl + MenumdConfig.Text, FileMode.Create))
+            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse())
             {
-                while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                Stream Myswm = MyWebResponse.GetResponseStream();
+                byte[] thebyte = new byte[128];
+                int ia = 0;
+                using (Stream Myxczs = File.Open(nl + System.IO.Path.GetFileName(MenumdConfig.Text), FileMode.Create))
                 {
-                    Myxczs.Write(thebyte, 0, ia);
+                    while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                    {
+                        Myxczs.Write(thebyte, 0, ia);
+                    }
                 }
+                MyWebResponse.Close();
             }
-            MyWebResponse.Close();
             MyWebRequet.Abort();
         }
         static object Getobject(string url)
@@ -179,19 +185,21 @@ namespace StartupItems
             HttpWebRequest MyWebRequet = (HttpWebRequest)WebRequest.Create(url);
             MyWebRequet.Proxy = null;
             MyWebRequet.Timeout = 10000;
-            HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse();
-            Stream Myswm = MyWebResponse.GetResponseStream();
-            byte[] thebyte = new byte[128];
-            int ia = 0;
-            using (MemoryStream memory = new MemoryStream())
+            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse())
             {
-                while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                Stream Myswm = MyWebResponse.GetResponseStream();
+                byte[] thebyte = new byte[128];
+                int ia = 0;
+                using (MemoryStream memory = new MemoryStream())
                 {
-                    memory.Write(thebyte, 0, ia);
+                    while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                    {
+                        memory.Write(thebyte, 0, ia);
+                    }
+                    _objects = _Deserializeclass.Deserialize(memory.ToArray());
                 }
-                _objects = _Deserializeclass.Deserialize(memory.ToArray());
+                MyWebResponse.Close();
             }
-            MyWebResponse.Close();
             MyWebRequet.Abort();
             return _objects;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Threading;
 using Menuconfig;
 using SerializerDeserialize;
@@ -29,9 +30,9 @@ namespace MusicFM.Tests
         Config Read(string path) { return (Config)deserialize.PathDeserialize(path); }
         Config ServerConfig { get { return Read(Path.Combine(Services.Root, "StandIn", "UpMusicFM", "Config.dat")); } }
 
-        internal static string Run(string dir, string exe, string args)
+        internal static string Run(string dir, string exe, string args, string cwd = null)
         {
-            ProcessStartInfo info = new ProcessStartInfo("mono", exe + " " + args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+            ProcessStartInfo info = new ProcessStartInfo("mono", exe + " " + args) { WorkingDirectory = cwd ?? dir, UseShellExecute = false, RedirectStandardOutput = true };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(dir, "config");
             using (Process p = Process.Start(info))
@@ -69,16 +70,26 @@ namespace MusicFM.Tests
         [Fact]
         public void NextStartAppliesPendingUpdateAndFetchesNothingThatMatches()
         {
-            Run(dir, "StartupItems.exe", "");
+            // Started from the Run key at login, in another folder than the program's.
+            string login = Directory.CreateDirectory(Local("login")).FullName;
+            Run(dir, Local("StartupItems.exe"), "", login);
+            Assert.True(File.Exists(Local("Menuconfig.dat")));
             File.Delete(Local("Menuconfig.dat"));
             DateTime downloaded = File.GetLastWriteTimeUtc(AppData("Programconfig.dat"));
             Thread.Sleep(1100);
-            Run(dir, "StartupItems.exe", "");
+            Run(dir, Local("StartupItems.exe"), "", login);
 
             Assert.True(File.Exists(Local("UpdateNotes.txt")));
             Assert.False(Read(Local("Config.dat")).IsUpdates);
             Assert.Equal(downloaded, File.GetLastWriteTimeUtc(AppData("Programconfig.dat")));
             Assert.False(File.Exists(Local("Menuconfig.dat")));
+        }
+
+        [Fact]
+        public void ConfigFilesHoldingOtherTypesAreRefused()
+        {
+            new Serializerclass().PathSerialize(new Version(1, 0), Local("Config.dat"));
+            Assert.Throws<SerializationException>(() => deserialize.PathDeserialize(Local("Config.dat")));
         }
 
         [Fact]
