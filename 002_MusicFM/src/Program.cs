@@ -177,6 +177,7 @@ namespace MusicFM
                 // The response is fetched only to complete the request. Its body is ignored and
                 // every error is swallowed.
                 HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse();
+                httpResponse.Close();
 
 
             }

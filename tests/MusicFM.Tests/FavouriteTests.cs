@@ -54,7 +54,8 @@ namespace MusicFM.Tests
         [Fact]
         public void DeleteButtonRemovesFromListAndFile()
         {
-            Forms.PlayList(Two, "");
+            // Two favourites share a title: both are listed as one, and deleting it drops both.
+            Forms.PlayList(Two.Substring(0, Two.IndexOf("</song>") + 7) + Two, "");
             using (PlayForm form = Forms.Open())
             {
                 Forms.Mouse(Forms.Field<PlayCtrBtn>(form.channelControl1, "Collection"), "OnMouseClick", 1, 1);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml;
@@ -101,7 +102,8 @@ namespace MusicFM.ClassFolder
             doc.XmlResolver = null;
             doc.Load(Win32.getApplicationPlayListPath());
             XmlNode node = doc.SelectSingleNode("root/collection");
-            foreach (XmlElement item in node.ChildNodes)
+            // A copy of the child list: removing from the live list would end the loop early.
+            foreach (XmlElement item in node.ChildNodes.Cast<XmlElement>().ToList())
             {
                 if (item.GetAttribute("Name") == name)
                 {
@@ -140,10 +142,9 @@ namespace MusicFM.ClassFolder
                         XmlElement eltLRC = item["LRC"];
                         // Favourites saved without an LRC child get an empty lyrics link.
                         song.RCLURL = eltLRC != null ? eltLRC.InnerText : string.Empty;
-                        // Songs are keyed by title, so a second favourite with the same title
-                        // makes Add throw; the catch then keeps the songs read so far and skips
-                        // the rest.
-                        dic.Add(song.Song.Title, song);
+                        // Songs are keyed by title, so a later favourite with the same title
+                        // takes the earlier one's place.
+                        dic[song.Song.Title] = song;
                     }
                 }
                 catch (Exception)

@@ -222,6 +222,7 @@ namespace MusicFM.ControlFolder
             redBtn.Visible = false;
             blueBtn.Visible = false;
             greenBtn.Visible = false;
+            timer2.Stop();
 
             // Stopping first restarts the interval, so a repeat click never runs two ticks back to
             // back.
@@ -242,6 +243,7 @@ namespace MusicFM.ControlFolder
             BtnFeedback.Visible = false;
             BtnTop.Visible = false;
             BtnSet.Visible = false;
+            timer1.Stop();
             if (timer2.Enabled)
             {
                 timer2.Stop();

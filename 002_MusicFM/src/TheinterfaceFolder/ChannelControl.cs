@@ -363,6 +363,7 @@ private string _SelectButtonName;
                     {
                         clas.Item = Item1; if (Top.Contains(Item1)) Top.Remove(Item1);
                         if (Top.Count == 0) btnlist[Collection.Name].Remove(Top);
+                        if (this.SelectButton == this.Collection) this.listViewControl1.RefreshS();
                         clas.IsItem = false; return clas;
                     }
                     else
