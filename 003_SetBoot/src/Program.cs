@@ -37,14 +37,16 @@ namespace SetBoot
 			{
 				string fileldir = Application.StartupPath + "\\StartupItems.exe -s";
 				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
-				RegistryKey run = local.OpenSubKey("SOFTWARE");
-				RegistryKey microsoft = run.OpenSubKey("Microsoft");
-				RegistryKey windows = microsoft.OpenSubKey("Windows");
-				RegistryKey currentV = windows.OpenSubKey("CurrentVersion");
+				using (RegistryKey run = local.OpenSubKey("SOFTWARE"))
+				using (RegistryKey microsoft = run.OpenSubKey("Microsoft"))
+				using (RegistryKey windows = microsoft.OpenSubKey("Windows"))
+				using (RegistryKey currentV = windows.OpenSubKey("CurrentVersion"))
 				// Only the final Run key is opened writable, as SetValue and DeleteValue need;
 				// writing under LocalMachine usually needs administrator rights.
-				RegistryKey runs = currentV.OpenSubKey("Run",true);
-				runs.SetValue("MusicFM",fileldir);
+				using (RegistryKey runs = currentV.OpenSubKey("Run",true))
+				{
+					runs.SetValue("MusicFM",fileldir);
+				}
 				return true;
 			}
 			catch(Exception ex)
@@ -59,14 +61,16 @@ namespace SetBoot
 			try
 			{
 				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
-				RegistryKey run = local.OpenSubKey("Software");
-				RegistryKey microsoft = run.OpenSubKey("Microsoft");
-				RegistryKey windows = microsoft.OpenSubKey("Windows");
-				RegistryKey currentV = windows.OpenSubKey("CurrentVersion");
-				RegistryKey runs = currentV.OpenSubKey("Run",true);
-				// Throws if the value is absent, so cancelling twice lands in the catch and
-				// returns false.
-				runs.DeleteValue("MusicFM");
+				using (RegistryKey run = local.OpenSubKey("Software"))
+				using (RegistryKey microsoft = run.OpenSubKey("Microsoft"))
+				using (RegistryKey windows = microsoft.OpenSubKey("Windows"))
+				using (RegistryKey currentV = windows.OpenSubKey("CurrentVersion"))
+				using (RegistryKey runs = currentV.OpenSubKey("Run",true))
+				{
+					// Throws if the value is absent, so cancelling twice lands in the catch and
+					// returns false.
+					runs.DeleteValue("MusicFM");
+				}
 				return true;
 			}
 			catch(Exception ex)
