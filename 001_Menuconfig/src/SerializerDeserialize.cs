@@ -47,7 +47,7 @@ namespace SerializerDeserialize
         {
             Type type = Type.GetType(typeName + ", " + assemblyName);
             Type generic = type != null && type.IsGenericType ? type.GetGenericTypeDefinition() : null;
-            Type record = generic != null ? type.GetGenericArguments()[0] : type != null && type.IsArray ? type.GetElementType() : type;
+            Type record = generic != null ? type.GetGenericArguments()[0] : type;
             if (type == typeof(Bitmap) || record != null && record.Assembly == typeof(Config).Assembly
                 && (generic == null || generic == typeof(BindingList<>) || generic == typeof(List<>)))
             {
