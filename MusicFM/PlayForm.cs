@@ -37,7 +37,7 @@ namespace MusicFM
         private List<bauduzClass> favourites;
         private int favouriteIndex;
         private List<KeyValuePair<double, string>> lrcLines = new List<KeyValuePair<double, string>>();
-        internal lcr lrc = new lcr();
+        internal LrcClass lrc = new LrcClass();
 
         public PlayForm()
         {
@@ -247,7 +247,7 @@ namespace MusicFM
                 bauduzClass song = null;
                 try
                 {
-                    song = new bauduzClass { URL = provider.GetURL(), ImgURL = provider.GetImgURL(), RCLURL = provider.GetRCL(), Song = provider.GetSongClass() };
+                    song = new bauduzClass { URL = provider.GetURL(), ImgURL = provider.GetImgURL(), LRCURL = provider.GetLRC(), Song = provider.GetSongClass() };
                 }
                 catch (Exception)
                 {
@@ -285,7 +285,7 @@ namespace MusicFM
                 {
                 }
             }
-            SetLyrics(song.RCLURL);
+            SetLyrics(song.LRCURL);
             player.URL = song.URL;
             player.Ctlcontrols.play();
         }

@@ -52,7 +52,7 @@ namespace MusicFM.ClassFolder
                 element.SetAttribute("URL", currentPlay.URL);
                 element.SetAttribute("ImgURL", currentPlay.ImgURL);
                 XmlElement eltLRC = doc.CreateElement("LRC");
-                eltLRC.InnerText = currentPlay.RCLURL;
+                eltLRC.InnerText = currentPlay.LRCURL;
                 element.AppendChild(eltLRC);
                 node.AppendChild(element);
                 doc.Save(Win32.getApplicationPlayListPath());
@@ -141,7 +141,7 @@ namespace MusicFM.ClassFolder
                         song.Song.Title = item.GetAttribute("Name");
                         XmlElement eltLRC = item["LRC"];
                         // Favourites saved without an LRC child get an empty lyrics link.
-                        song.RCLURL = eltLRC != null ? eltLRC.InnerText : string.Empty;
+                        song.LRCURL = eltLRC != null ? eltLRC.InnerText : string.Empty;
                         // Songs are keyed by title, so a later favourite with the same title
                         // takes the earlier one's place.
                         dic[song.Song.Title] = song;

@@ -20,10 +20,10 @@ namespace MusicFM.PlayFolder
         {
             try
             {
-                HttpWebRequest MyWebRequet = (HttpWebRequest)WebRequest.Create(url);
-                MyWebRequet.Timeout = 10000;
-                MyWebRequet.Proxy = null;
-                using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse())
+                HttpWebRequest MyWebRequest = (HttpWebRequest)WebRequest.Create(url);
+                MyWebRequest.Timeout = 10000;
+                MyWebRequest.Proxy = null;
+                using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequest.GetResponse())
                 using (StreamReader reader = new StreamReader(MyWebResponse.GetResponseStream(), encoding))
                 {
                     return reader.ReadToEnd();
@@ -38,7 +38,7 @@ namespace MusicFM.PlayFolder
         /// <summary>
         /// 搜索歌词: finds the lyric id by title and artist, then fetches the LRC text. No hit gives null.
         /// </summary>
-        public string SearchRCL(string title, string artist)
+        public string SearchLRC(string title, string artist)
         {
             if (string.IsNullOrEmpty(title))
             {

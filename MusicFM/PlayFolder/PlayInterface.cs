@@ -7,7 +7,7 @@ namespace MusicFM.PlayFolder
     interface PlayInterface
     {
         string GetURL();
-        string GetRCL();
+        string GetLRC();
         string GetImgURL();
         SongClass GetSongClass();
     }

@@ -38,22 +38,22 @@ namespace MusicFM.PlayFolder
     class fenghuangClass:PlayInterface
     {
         string uID;
-        string n;
+        string name;
         string imgurl=null;
-        internal fenghuangClass(string uID, string n)
+        internal fenghuangClass(string uID, string name)
         {
-            this.n = n;
+            this.name = name;
             // A null source throws here and the exception is swallowed, leaving both addresses
             // null.
             try
             {
                 // Splits the source on commas: "a,b" gives stream address "a" and cover address
                 // "b", and any parts after the second are ignored.
-                string[] ss = uID.Split(',');
-                this.uID = ss[0];
-                if (ss.Length > 1)
+                string[] parts = uID.Split(',');
+                this.uID = parts[0];
+                if (parts.Length > 1)
                 {
-                    imgurl = ss[1];
+                    imgurl = parts[1];
                 }
             }
             catch (Exception)
@@ -67,7 +67,7 @@ namespace MusicFM.PlayFolder
             
         }
 
-        public string GetRCL()
+        public string GetLRC()
         {
             return null;
             
@@ -80,7 +80,7 @@ namespace MusicFM.PlayFolder
         public SongClass GetSongClass()
         {
             // The station name fills album, name and title alike.
-            return new SongClass { Album = n, Name = n, Title = n, Source = "凤凰" };
+            return new SongClass { Album = name, Name = name, Title = name, Source = "凤凰" };
             
         }
     }

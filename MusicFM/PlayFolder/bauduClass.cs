@@ -25,7 +25,7 @@ namespace MusicFM.PlayFolder
             this.Name = Name;
         }
 
-        private void Getlsit()
+        private void GetList()
         {
             i = 0;
             string html = _HttpClass.GetNetData(curl + burl + uID, Encoding.UTF8);
@@ -43,13 +43,13 @@ namespace MusicFM.PlayFolder
                 idlist.Clear();
                 for (int j = 0; idlist.Count == 0 && j < 5; j++)
                 {
-                    Getlsit();
+                    GetList();
                 }
             }
             if (idlist.Count > 0 && i >= 0)
             {
                 string html = _HttpClass.GetNetData(string.Format(surl, idlist[i]), Encoding.UTF8).Replace(@"\/", "/");
-                _bauduzClass = new bauduzClass { URL = Match(html, "songLink"), ImgURL = Match(html, "songPicRadio"), RCLURL = Match(html, "lrcLink"), Song = new SongClass { Title = Match(html, "songName"), Name = Match(html, "artistName"), Album = Match(html, "albumName"), Source = "百度-" + Name } };
+                _bauduzClass = new bauduzClass { URL = Match(html, "songLink"), ImgURL = Match(html, "songPicRadio"), LRCURL = Match(html, "lrcLink"), Song = new SongClass { Title = Match(html, "songName"), Name = Match(html, "artistName"), Album = Match(html, "albumName"), Source = "百度-" + Name } };
             }
             if (string.IsNullOrEmpty(_bauduzClass.URL))
             {
@@ -67,13 +67,13 @@ namespace MusicFM.PlayFolder
         /// <summary>
         /// Downloads the song's lrc file; no link gives null.
         /// </summary>
-        public string GetRCL()
+        public string GetLRC()
         {
-            if (string.IsNullOrEmpty(_bauduzClass.RCLURL))
+            if (string.IsNullOrEmpty(_bauduzClass.LRCURL))
             {
                 return null;
             }
-            return _HttpClass.GetNetData(_bauduzClass.RCLURL, Encoding.UTF8);
+            return _HttpClass.GetNetData(_bauduzClass.LRCURL, Encoding.UTF8);
         }
 
         public string GetImgURL()

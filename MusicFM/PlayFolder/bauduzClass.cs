@@ -7,7 +7,7 @@ namespace MusicFM.PlayFolder
     {
         public string URL { get; set; }
         public string ImgURL { get; set; }
-        public string RCLURL { get; set; }
+        public string LRCURL { get; set; }
         public SongClass Song { get; set; }
     }
 }

@@ -19,7 +19,7 @@ namespace MusicFM.PlayFolder
         /// song.
         /// </summary>
         const string matchid = "\"album\":\"(?'Album'[^\"\"]*)\",\"picture\":\"(?'ImgURL'[^\"\"]*)\",\"ssid\":\"([^\"\"]*)\",\"artist\":\"(?'Name'[^\"\"]*)\",\"url\":\"(?'URL'[^\"\"]*)\",\"company\":\"([^\"\"]*)\",\"title\":\"(?'Title'[^\"\"]*)\",\"rating_avg\":([^:,]*),\"length\":([\\w]*),\"subtype\":\"([^\"\"]*)\",\"public_time\":\"([^\"\"]*)\"";
-        const string RCLmatchid = @"id:(?'id'[\d]+),";
+        const string LRCmatchid = @"id:(?'id'[\d]+),";
         string uID = null;
         string Name = null;
         List<bauduzClass> _idlist = new List<bauduzClass>();
@@ -36,7 +36,7 @@ namespace MusicFM.PlayFolder
         /// Fetches only when the list is empty. On success i is reset to 0 so the new batch starts
         /// at its first song. An empty response sets i to -1.
         /// </summary>
-        private void Getlsit()
+        private void GetList()
         {
             if (_idlist.Count == 0)
             {
@@ -59,7 +59,7 @@ namespace MusicFM.PlayFolder
 
         /// <summary>
         /// Moves to the next song. For example, with 5 songs and i at 4, i becomes 5 and the batch
-        /// is refilled. Getlsit then resets i to 0.
+        /// is refilled. GetList then resets i to 0.
         /// </summary>
         public string GetURL()
         {
@@ -71,7 +71,7 @@ namespace MusicFM.PlayFolder
                 // until one yields songs.
                 for (int i = 0; (_idlist.Count == 0 && i < 5); i++) 
                 {
-                    Getlsit();
+                    GetList();
                 }
             }
             if (_idlist.Count > 0 && i >= 0)
@@ -84,11 +84,11 @@ namespace MusicFM.PlayFolder
         /// <summary>
         /// Reads the song at the current i, so it follows the last GetURL call.
         /// </summary>
-        public string GetRCL()
+        public string GetLRC()
         {
             if (_idlist.Count > 0 && i >= 0)
             {
-               return _HttpClass.SearchRCL(_idlist[i].Song.Title, _idlist[i].Song.Name);
+               return _HttpClass.SearchLRC(_idlist[i].Song.Title, _idlist[i].Song.Name);
             }
             return null;
         }

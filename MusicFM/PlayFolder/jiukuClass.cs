@@ -27,7 +27,7 @@ namespace MusicFM.PlayFolder
             this.uID = uID;
             this.Name = Name;
         }
-        private void Getlsit()
+        private void GetList()
         {
             if (_idlist.Count == 0)
             {
@@ -42,7 +42,7 @@ namespace MusicFM.PlayFolder
                         //继续匹配
                         _idlist.Add(new bauduzClass()
                         {
-                            RCLURL = nextMatch.Groups["gqid"].Value,
+                            LRCURL = nextMatch.Groups["gqid"].Value,
                             URL = nextMatch.Groups["mp3"].Value,
                             ImgURL = nextMatch.Groups["zjpic"].Value,
                             Song = new SongClass()
@@ -65,13 +65,13 @@ namespace MusicFM.PlayFolder
             i++;
             if (_idlist.Count == 0 || i >= _idlist.Count)
             {
-                // Getlsit only downloads into an empty list, so clearing is what makes an
+                // GetList only downloads into an empty list, so clearing is what makes an
                 // exhausted playlist reload.
                 _idlist.Clear();
                 // Up to five download attempts; the loop stops as soon as any track parses.
                 for (int j = 0; _idlist.Count == 0 && j < 5; j++)
                 {
-                    Getlsit();
+                    GetList();
                 }
             }
             // Still empty after five attempts gives null.
@@ -82,7 +82,7 @@ namespace MusicFM.PlayFolder
             return null;
         }
 
-        public string GetRCL()
+        public string GetLRC()
         {
             if (i >= 0)
             {
@@ -90,14 +90,14 @@ namespace MusicFM.PlayFolder
                 {
                     // Lyrics sit in folders of 10000 ids each, so id 123456 gives folder 13. A
                     // non-numeric id or an index past the list end throws, and null is returned.
-                    int fl = Convert.ToInt32(_idlist[i].RCLURL) / 10000 + 1;
-                    string str = _HttpClass.GetNetData(lrcurl + fl + "/" + _idlist[i].RCLURL + ".js", Encoding.Default);
+                    int folder = Convert.ToInt32(_idlist[i].LRCURL) / 10000 + 1;
+                    string str = _HttpClass.GetNetData(lrcurl + folder + "/" + _idlist[i].LRCURL + ".js", Encoding.Default);
                     // Takes the first quoted string ending in a semicolon. If none is found, the
                     // whole response is used.
-                    Match m = Regex.Match(str, "\"(?'RCL'[^\"\"]+)\";");
+                    Match m = Regex.Match(str, "\"(?'LRC'[^\"\"]+)\";");
                     if (m.Success)
                     {
-                        str = m.Groups["RCL"].Value.Replace("&nbsp;", "\n");
+                        str = m.Groups["LRC"].Value.Replace("&nbsp;", "\n");
                     }
                     else
                     {

@@ -23,7 +23,7 @@ namespace MusicFM.PlayFolder
             this.name = name;
         }
 
-        private void Getlsit()
+        private void GetList()
         {
             i = 0;
             // The offset is random from 0 to 999, so each refill starts at a different place in
@@ -31,7 +31,7 @@ namespace MusicFM.PlayFolder
             string html = _HttpClass.GetNetData("http://yinyue.kuwo.cn/yy/sj/dtflagdate?flag=7&fid=" + uID + "&offset=" + GetRandomNum(), Encoding.UTF8);
             // Turns '|' into '#' so IDs after either separator match the same pattern.
             string _html = html.Replace("|", "#");
-            // Getlsit appends without clearing. GetURL clears the list before refilling it.
+            // GetList appends without clearing. GetURL clears the list before refilling it.
             MatchCollection mc = Regex.Matches(_html, @"#(?'ID'[\d]+),");
             foreach (Match m in mc)
             {
@@ -48,7 +48,7 @@ namespace MusicFM.PlayFolder
                 idlist.Clear();
                 for (int i = 0; (idlist.Count == 0 && i < 5); i++)
                 {
-                    Getlsit();
+                    GetList();
                 }
             }
             if (idlist.Count > 0 && i >= 0)
@@ -70,13 +70,13 @@ namespace MusicFM.PlayFolder
 
         }
 
-        private string Match(string a,string b,string c)
+        private string Match(string html,string pattern,string group)
         {
-            Match mc = Regex.Match(a, b);
+            Match mc = Regex.Match(html, pattern);
             if (mc.Success)
             {
                 // Patterns use '.*', so a capture ends at the last closing tag on the same line.
-                return mc.Groups[c].Value;
+                return mc.Groups[group].Value;
             }
             return null;
         }
@@ -89,9 +89,9 @@ namespace MusicFM.PlayFolder
             return rr.Next(0, 1000);
         }
 
-        public string GetRCL()
+        public string GetLRC()
         {
-            return _HttpClass.SearchRCL(_bauduzClass.Song.Title, _bauduzClass.Song.Name);
+            return _HttpClass.SearchLRC(_bauduzClass.Song.Title, _bauduzClass.Song.Name);
         }
 
         public string GetImgURL()

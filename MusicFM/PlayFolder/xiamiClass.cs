@@ -24,7 +24,7 @@ namespace MusicFM.PlayFolder
             this.name = name;
         }
 
-        void Getlsit()
+        void GetList()
         {
             i = 0;
             XmlDocument xml = new XmlDocument();
@@ -58,7 +58,7 @@ namespace MusicFM.PlayFolder
             {
                 _idlist.Clear();
                 for (int j = 0; _idlist.Count == 0 && j < 5; j++)
-                    Getlsit();
+                    GetList();
             }
             if (_idlist.Count > 0 && i >= 0)
             {
@@ -70,11 +70,11 @@ namespace MusicFM.PlayFolder
             }
         }
 
-        public string GetRCL()
+        public string GetLRC()
         {
             if (_idlist.Count > 0 && i >= 0)
             {
-                return this._HttpClass.SearchRCL(_idlist[i].Song.Title, _idlist[i].Song.Name);
+                return this._HttpClass.SearchLRC(_idlist[i].Song.Title, _idlist[i].Song.Name);
             }
             else
             {
@@ -118,8 +118,7 @@ namespace MusicFM.PlayFolder
             {
                 int row = Convert.ToInt32(location.Substring(0, 1));
                 string content = location.Substring(1);
-                double per = content.Length / row;
-                double floor = Math.Floor(per);
+                int floor = content.Length / row;
                 int baseCount = content.Length % row;
                 String[] contentArr = new String[row];
 
@@ -129,11 +128,11 @@ namespace MusicFM.PlayFolder
                     {
                         contentArr[j] = "";
                     }
-                    contentArr[j] = content.Substring(((int)floor + 1) * j, (int)floor + 1);
+                    contentArr[j] = content.Substring((floor + 1) * j, floor + 1);
                 }
                 for (int j = baseCount; j < row; j++)
                 {
-                    contentArr[j] = content.Substring((int)floor * (j - baseCount) + ((int)floor + 1) * baseCount, (int)floor);
+                    contentArr[j] = content.Substring(floor * (j - baseCount) + (floor + 1) * baseCount, floor);
                 }
                 string finalstr = "";
                 for (int j = 0; j < contentArr[0].Length; j++)

@@ -44,7 +44,7 @@ namespace MusicFM.Tests
                 TopItemClass top = Favourites(form);
                 form.channelControl1.onSelectChanged(top, top[0], "收藏列表", "Collection");
                 Assert.Equal("后来", form.lblTitle.Text);
-                Assert.Equal("[00:00.00]后来我总算学会了", PlayForm.currentPlay.RCLURL);
+                Assert.Equal("[00:00.00]后来我总算学会了", PlayForm.currentPlay.LRCURL);
                 Forms.Click(form.btnNext);
                 Assert.Equal("Yesterday", form.lblTitle.Text);
                 Assert.Equal("http://www.douban.com/media/3.mp3", form.player.URL);

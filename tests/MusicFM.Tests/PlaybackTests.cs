@@ -30,7 +30,7 @@ namespace MusicFM.Tests
             Assert.Equal(song.Album, details.Album);
             Assert.Equal(source + "频道", details.Source);
             Assert.EndsWith("/img/" + id + ".png", channel.GetImgURL());
-            string lyrics = channel.GetRCL();
+            string lyrics = channel.GetLRC();
             if (song.Lines.Length > 0) Assert.Contains("[00:00.00]" + song.Lines[0], lyrics);
             else Assert.True(string.IsNullOrEmpty(lyrics));
         }
@@ -41,7 +41,7 @@ namespace MusicFM.Tests
             PlayInterface channel = Typematching.matching("凤凰电台", "1", "http://mp3.9ku.com/live/1.mp3,http://img.9ku.com/live/1.png", "凤凰音乐");
             Assert.Equal("http://mp3.9ku.com/live/1.mp3", channel.GetURL());
             Assert.Equal("http://img.9ku.com/live/1.png", channel.GetImgURL());
-            Assert.Null(channel.GetRCL());
+            Assert.Null(channel.GetLRC());
             Assert.Equal("凤凰音乐", channel.GetSongClass().Title);
         }
 
@@ -57,7 +57,7 @@ namespace MusicFM.Tests
             Services.Init();
             HttpClass http = new HttpClass();
             Assert.Equal("", http.GetNetData("http://localhost:1/none", Encoding.UTF8));
-            Assert.Null(http.SearchRCL("Hotel California", "Eagles"));
+            Assert.Null(http.SearchLRC("Hotel California", "Eagles"));
             Assert.Equal(10, http.ConvertDateTimeInt(new System.DateTime(1970, 1, 1, 0, 0, 10, System.DateTimeKind.Utc)));
         }
 
@@ -93,7 +93,7 @@ namespace MusicFM.Tests
                 Assert.Equal("Yesterday", form.lblTitle.Text);
                 Assert.Equal("http://www.douban.com/media/3.mp3", form.player.URL);
                 Assert.Equal(8.0, form.player.currentMedia.duration);
-                Assert.Contains("[00:00.00]Yesterday", PlayForm.currentPlay.RCLURL);
+                Assert.Contains("[00:00.00]Yesterday", PlayForm.currentPlay.LRCURL);
 
                 Assert.True(Services.Pump(() => form.lblTitle.Text == "童话", 12000));
                 Forms.Click(form.btnNext);

@@ -10,7 +10,7 @@ namespace MusicFM.LyricsFolder
     /// Holds the drawing state of the lyrics. The draw index starts at -1, the mask width at 0 and
     /// the line widths as an empty list.
     /// </summary>
-    class lcr
+    class LrcClass
     {
 
         bool isimgBG = false;
