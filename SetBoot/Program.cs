@@ -35,17 +35,17 @@ namespace SetBoot
 		{
 			try
 			{
-				string fileldir = Application.StartupPath + "\\StartupItems.exe -s";
+				string command = Application.StartupPath + "\\StartupItems.exe -s";
 				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
-				using (RegistryKey run = local.OpenSubKey("SOFTWARE"))
-				using (RegistryKey microsoft = run.OpenSubKey("Microsoft"))
+				using (RegistryKey software = local.OpenSubKey("SOFTWARE"))
+				using (RegistryKey microsoft = software.OpenSubKey("Microsoft"))
 				using (RegistryKey windows = microsoft.OpenSubKey("Windows"))
-				using (RegistryKey currentV = windows.OpenSubKey("CurrentVersion"))
+				using (RegistryKey currentVersion = windows.OpenSubKey("CurrentVersion"))
 				// Only the final Run key is opened writable, as SetValue and DeleteValue need;
 				// writing under LocalMachine usually needs administrator rights.
-				using (RegistryKey runs = currentV.OpenSubKey("Run",true))
+				using (RegistryKey run = currentVersion.OpenSubKey("Run",true))
 				{
-					runs.SetValue("MusicFM",fileldir);
+					run.SetValue("MusicFM",command);
 				}
 				return true;
 			}
@@ -61,15 +61,15 @@ namespace SetBoot
 			try
 			{
 				RegistryKey local = Microsoft.Win32.Registry.LocalMachine;
-				using (RegistryKey run = local.OpenSubKey("Software"))
-				using (RegistryKey microsoft = run.OpenSubKey("Microsoft"))
+				using (RegistryKey software = local.OpenSubKey("Software"))
+				using (RegistryKey microsoft = software.OpenSubKey("Microsoft"))
 				using (RegistryKey windows = microsoft.OpenSubKey("Windows"))
-				using (RegistryKey currentV = windows.OpenSubKey("CurrentVersion"))
-				using (RegistryKey runs = currentV.OpenSubKey("Run",true))
+				using (RegistryKey currentVersion = windows.OpenSubKey("CurrentVersion"))
+				using (RegistryKey run = currentVersion.OpenSubKey("Run",true))
 				{
 					// Throws if the value is absent, so cancelling twice lands in the catch and
 					// returns false.
-					runs.DeleteValue("MusicFM");
+					run.DeleteValue("MusicFM");
 				}
 				return true;
 			}

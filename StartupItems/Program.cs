@@ -21,23 +21,23 @@ namespace StartupItems
         static void Main(string[] args)
         {
             Process[] myproc = Process.GetProcessesByName("MusicFM");
-            string ma = null;
+            string arguments = null;
             foreach (var arg in args)
             {
-                if (ma != null)
+                if (arguments != null)
                 {
-                    ma += ",";
+                    arguments += ",";
                 }
-                ma += arg;
+                arguments += arg;
             }
             if (myproc.Length == 0)
             {
-                Config upmethodConfig = UpMethod();
+                Config localConfig = UpMethod();
                 Updatemenu();
                 string path = System.Windows.Forms.Application.StartupPath + "\\MusicFM.exe";
                 if (File.Exists(path))
                 {
-                    System.Diagnostics.Process.Start(path, ma);
+                    System.Diagnostics.Process.Start(path, arguments);
                 }
                 else
                 {
@@ -45,23 +45,23 @@ namespace StartupItems
                 }
                 try
                 {
-                    bool istrue = true;
-                    Config Config1221 = (Config)Getobject("http://musicfm-update.example/UpMusicFM/Config.dat");
-                    if (upmethodConfig != null)
+                    bool needUpdate = true;
+                    Config serverConfig = (Config)Getobject("http://musicfm-update.example/UpMusicFM/Config.dat");
+                    if (localConfig != null)
                     {
-                        if (Config1221 == null || upmethodConfig.MD5 == Config1221.MD5)
+                        if (serverConfig == null || localConfig.MD5 == serverConfig.MD5)
                         {
-                            istrue = false;
+                            needUpdate = false;
                         }
                     }
-                    if (istrue)
+                    if (needUpdate)
                     {
                         if (!Directory.Exists(Path))
                         {
                             Directory.CreateDirectory(Path);
                         }
-                        NewCreate(Config1221, Path, "http://musicfm-update.example/UpMusicFM/Programconfig.dat");
-                        _Serializerclass.PathSerialize(Config1221, System.Windows.Forms.Application.StartupPath + "\\Config.dat");
+                        NewCreate(serverConfig, Path, "http://musicfm-update.example/UpMusicFM/Programconfig.dat");
+                        _Serializerclass.PathSerialize(serverConfig, System.Windows.Forms.Application.StartupPath + "\\Config.dat");
                     }
                 }
                 catch (Exception ex)
@@ -77,7 +77,7 @@ namespace StartupItems
                 string path = System.Windows.Forms.Application.StartupPath + "\\MusicFM.exe";
                 if (File.Exists(path))
                 {
-                    System.Diagnostics.Process.Start(path, ma);
+                    System.Diagnostics.Process.Start(path, arguments);
                 }
                 else
                 {
@@ -95,10 +95,10 @@ namespace StartupItems
                     startitems = (Config)_Deserializeclass.PathDeserialize(Application.StartupPath + "\\Config.dat");
                     if (startitems.IsUpdates)
                     {
-                        string Path2 = Path + "Programconfig.dat";
-                        if (File.Exists(Path2))
+                        string programconfigPath = Path + "Programconfig.dat";
+                        if (File.Exists(programconfigPath))
                         {
-                            BindingList<Programconfig> bindinglist = (BindingList<Programconfig>)_Deserializeclass.PathDeserialize(Path2);
+                            BindingList<Programconfig> bindinglist = (BindingList<Programconfig>)_Deserializeclass.PathDeserialize(programconfigPath);
                             bool written = true;
                             foreach (Programconfig item in bindinglist)
                             {
@@ -136,7 +136,7 @@ namespace StartupItems
         }
         static void Updatemenu()
         {
-            bool istrue = true;
+            bool needUpdate = true;
             try
             {
                 Config menuconfig = (Config)Getobject("http://musicfm-update.example/UpMusicFM/MenumdConfig.dat");
@@ -145,10 +145,10 @@ namespace StartupItems
                     Config mdconfig = (Config)_Deserializeclass.PathDeserialize(System.Windows.Forms.Application.StartupPath + "\\MenumdConfig.dat");
                     if (menuconfig.MD5 == mdconfig.MD5)
                     {
-                        istrue = false;
+                        needUpdate = false;
                     }
                 }
-                if (istrue)
+                if (needUpdate)
                 {
                     NewCreate(menuconfig, System.Windows.Forms.Application.StartupPath + "\\", "http://musicfm-update.example/UpMusicFM/Menuconfig.dat");
                     _Serializerclass.PathSerialize(menuconfig, Application.StartupPath + "\\MenumdConfig.dat");
@@ -158,49 +158,49 @@ namespace StartupItems
             {
             }
         }
-        static void NewCreate(Config MenumdConfig, string nl, string url)
+        static void NewCreate(Config config, string dir, string url)
         {
-            HttpWebRequest MyWebRequet = (HttpWebRequest)WebRequest.Create(url);
-            MyWebRequet.Timeout = 10000;
-            MyWebRequet.Proxy = null;
-            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse())
+            HttpWebRequest MyWebRequest = (HttpWebRequest)WebRequest.Create(url);
+            MyWebRequest.Timeout = 10000;
+            MyWebRequest.Proxy = null;
+            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequest.GetResponse())
             {
-                Stream Myswm = MyWebResponse.GetResponseStream();
+                Stream MyResponseStream = MyWebResponse.GetResponseStream();
                 byte[] thebyte = new byte[128];
-                int ia = 0;
-                using (Stream Myxczs = File.Open(nl + System.IO.Path.GetFileName(MenumdConfig.Text), FileMode.Create))
+                int count = 0;
+                using (Stream MyFileStream = File.Open(dir + System.IO.Path.GetFileName(config.Text), FileMode.Create))
                 {
-                    while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                    while ((count = MyResponseStream.Read(thebyte, 0, 128)) > 0)
                     {
-                        Myxczs.Write(thebyte, 0, ia);
+                        MyFileStream.Write(thebyte, 0, count);
                     }
                 }
                 MyWebResponse.Close();
             }
-            MyWebRequet.Abort();
+            MyWebRequest.Abort();
         }
         static object Getobject(string url)
         {
             object _objects = null;
-            HttpWebRequest MyWebRequet = (HttpWebRequest)WebRequest.Create(url);
-            MyWebRequet.Proxy = null;
-            MyWebRequet.Timeout = 10000;
-            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequet.GetResponse())
+            HttpWebRequest MyWebRequest = (HttpWebRequest)WebRequest.Create(url);
+            MyWebRequest.Proxy = null;
+            MyWebRequest.Timeout = 10000;
+            using (HttpWebResponse MyWebResponse = (HttpWebResponse)MyWebRequest.GetResponse())
             {
-                Stream Myswm = MyWebResponse.GetResponseStream();
+                Stream MyResponseStream = MyWebResponse.GetResponseStream();
                 byte[] thebyte = new byte[128];
-                int ia = 0;
+                int count = 0;
                 using (MemoryStream memory = new MemoryStream())
                 {
-                    while ((ia = Myswm.Read(thebyte, 0, 128)) > 0)
+                    while ((count = MyResponseStream.Read(thebyte, 0, 128)) > 0)
                     {
-                        memory.Write(thebyte, 0, ia);
+                        memory.Write(thebyte, 0, count);
                     }
                     _objects = _Deserializeclass.Deserialize(memory.ToArray());
                 }
                 MyWebResponse.Close();
             }
-            MyWebRequet.Abort();
+            MyWebRequest.Abort();
             return _objects;
         }
     }
