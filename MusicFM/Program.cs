@@ -193,11 +193,11 @@ namespace MusicFM
             // IsBackground is left false, so the process stays alive until the post finishes or
             // fails. It runs on its own thread so the WMI queries and HTTP call do not delay the
             // window.
-            Thread ss = new Thread(new ThreadStart(setupCounter));//开启监视线程
-            ss.Start();
+            Thread counterThread = new Thread(new ThreadStart(setupCounter));//开启监视线程
+            counterThread.Start();
             // NeedInfoDlg stays true unless a process named SearchTool is already running.
-            Process[] processCollection0 = System.Diagnostics.Process.GetProcessesByName("SearchTool");//是否还有搜索器
-            if (processCollection0.Length != 0)
+            Process[] searchToolProcesses = System.Diagnostics.Process.GetProcessesByName("SearchTool");//是否还有搜索器
+            if (searchToolProcesses.Length != 0)
             {
                 Program.NeedInfoDlg = false;
             }
@@ -252,17 +252,15 @@ namespace MusicFM
                 // until the other window has handled it.
                 if (PrevwinHwnd != 0)
                 {
-                    {
-                        byte[] sarr = System.Text.Encoding.Default.GetBytes("-t");
-                        int len = sarr.Length;
-                        Win32.COPYDATASTRUCT cds;
-                        cds.lpData = "-t";
-                        cds.dwData = (IntPtr)12; //可以是任意值
-                        // The byte count is the two bytes of "-t" in the default ANSI encoding
-                        // plus one for the terminating zero, which gives 3.
-                        cds.cbData = len + 1;    //指定lpData内存区域的字节数
-                        Win32.SendMessage(PrevwinHwnd, Win32.WM_COPYDATA, 0, ref cds);
-                    }
+                    byte[] bytes = System.Text.Encoding.Default.GetBytes("-t");
+                    int len = bytes.Length;
+                    Win32.COPYDATASTRUCT cds;
+                    cds.lpData = "-t";
+                    cds.dwData = (IntPtr)12; //可以是任意值
+                    // The byte count is the two bytes of "-t" in the default ANSI encoding
+                    // plus one for the terminating zero, which gives 3.
+                    cds.cbData = len + 1;    //指定lpData内存区域的字节数
+                    Win32.SendMessage(PrevwinHwnd, Win32.WM_COPYDATA, 0, ref cds);
                 }
 
 

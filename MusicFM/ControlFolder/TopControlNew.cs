@@ -17,7 +17,6 @@ namespace MusicFM.ControlFolder
 
             btnShow = false;
 
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TopControlNew));
             // SetSkin is a public delegate field. Assigning it with = drops this handler, while +=
             // adds to it.
             SetSkin += (int index) =>

@@ -81,27 +81,27 @@ namespace MusicFM.TheinterfaceFolder
             base.OnLoad(e);
 
         }
-        bool t = false;
+        bool open = false;
         #region 动画效果
         /// <summary>
         /// 启动
         /// </summary>
-        /// <param name="t">打开</param>
-        /// <param name="IT">周期</param>
-        public void Start(bool t, int IT)
+        /// <param name="open">打开</param>
+        /// <param name="steps">周期</param>
+        public void Start(bool open, int steps)
         {
             if (!this.list_timer.Enabled && this.Height != 0 && this.Width != 0)
             {
-                // Step per tick is the loaded size divided by IT, truncated. For example, a width
-                // of 270 with IT 10 gives 27 per tick. The step is only recomputed while the timer
+                // Step per tick is the loaded size divided by steps, truncated. For example, a width
+                // of 270 with steps 10 gives 27 per tick. The step is only recomputed while the timer
                 // is idle and the panel has a non-zero size, so opening from Width 0 reuses the
                 // last step.
-                double h = (1.0 / IT);
+                double h = (1.0 / steps);
                 this.size_dx.Width = (int)(h * (this.size.Width));
                 this.size_dx.Height = (int)(h * (this.size.Height));
             }
-            this.t = t;
-            if (t)
+            this.open = open;
+            if (open)
             {
                 // Opening animates only from hidden. If the panel is already visible, only the
                 // direction flag changes. Closing always starts the timer.
@@ -138,7 +138,7 @@ namespace MusicFM.TheinterfaceFolder
         /// </summary>
         private void NewWidth()
         {
-            if (this.t)
+            if (this.open)
             {
                 // Clamp to the loaded width so the last step cannot overshoot, then stop the timer
                 // and raise StartChanged.
@@ -349,7 +349,7 @@ private string _SelectButtonName;
         /// </summary>
         public OptionsClass NewCollection()
         {
-            OptionsClass clas = new OptionsClass();
+            OptionsClass options = new OptionsClass();
 
 
             if (!string.IsNullOrEmpty(_SelectButtonText) && this.SelectTopItem != null && this.SelectItem != null)
@@ -357,21 +357,21 @@ private string _SelectButtonName;
                 TopItemClass Top = SelectTopItemClass(Collection.Name, "收藏列表");
                 if (Top != null)
                 {
-                    clas.TopItem = Top;
+                    options.TopItem = Top;
                     ItemClass Item1 = SelectItemClass(Top, PlayForm.currentPlay.Song.Title);
                     if (Item1 != null)
                     {
-                        clas.Item = Item1; if (Top.Contains(Item1)) Top.Remove(Item1);
+                        options.Item = Item1; if (Top.Contains(Item1)) Top.Remove(Item1);
                         if (Top.Count == 0) btnlist[Collection.Name].Remove(Top);
                         if (this.SelectButton == this.Collection) this.listViewControl1.RefreshS();
-                        clas.IsItem = false; return clas;
+                        options.IsItem = false; return options;
                     }
                     else
                     {
                         // ItemText holds the title, so the title lookup above finds this entry on
                         // the next toggle.
-                        clas.Item = new ItemClass() { ID = -1, ItemText = PlayForm.currentPlay.Song.Title, Url = PlayForm.currentPlay.Song.Title };
-                        Top.Add(clas.Item);
+                        options.Item = new ItemClass() { ID = -1, ItemText = PlayForm.currentPlay.Song.Title, Url = PlayForm.currentPlay.Song.Title };
+                        Top.Add(options.Item);
                         // Only the visible list needs a redraw. A new group goes through Add,
                         // which refreshes on its own.
                         if (this.SelectButton == this.Collection) this.listViewControl1.RefreshS();
@@ -382,18 +382,18 @@ private string _SelectButtonName;
                 {
                     Top = new TopItemClass();
                     Top.ItemText = "收藏列表";
-                    clas.Item = new ItemClass() { ID = -1, ItemText = PlayForm.currentPlay.Song.Title, Url = PlayForm.currentPlay.Song.Title };
-                    clas.TopItem = Top;
-                    Top.Add(clas.Item);
+                    options.Item = new ItemClass() { ID = -1, ItemText = PlayForm.currentPlay.Song.Title, Url = PlayForm.currentPlay.Song.Title };
+                    options.TopItem = Top;
+                    Top.Add(options.Item);
                     Add(Collection.Name, Top);
                 }
-                clas.IsItem = true;
-                return clas;
+                options.IsItem = true;
+                return options;
             }
             else
             {
-                clas.IsItem = false;
-                return clas;
+                options.IsItem = false;
+                return options;
             }
         }
 
